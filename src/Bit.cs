@@ -8,6 +8,15 @@ public class Bit : MonoBehaviour{
 	
 	//============================================================//
 	
+	public void Start(){
+	
+		t = transform;
+		rb = rigidbody2D;
+		
+	}
+	
+	//============================================================//
+	
 	public void Update(){
 	
 		// Wraps the piece across screen edges; vertical wrap is a plain teleport.

@@ -52,6 +52,18 @@ public class DuckControl : MonoBehaviour
 	 bool AIRight;
 	 bool AIChecked;
 	
+	//START
+	public virtual void Start()
+	{
+		t = transform;
+		sr = GetComponent<SpriteRenderer>();
+		rb = GetComponent<Rigidbody2D>();
+		if (gameObject.tag == "YellowDuck") pNo = 1;
+		else if (gameObject.tag == "PurpleDuck") pNo = 2;
+		else if (gameObject.tag == "GreenDuck") pNo = 3;
+		else if (gameObject.tag == "BlueDuck") pNo = 4;
+	}
+
 	//SETAI
 	public virtual void SetAI()
 	{

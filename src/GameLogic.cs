@@ -1031,6 +1031,7 @@ public class GameLogic : MonoBehaviour {
 	#region Level Mods
 	
 	public void Celebrate() {
+		Instantiate(balloon, new Vector2(0, -2.5f), Quaternion.identity);
 		celebration = true;
 		playTitleTune = true;
 		playGameTune = false;
