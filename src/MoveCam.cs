@@ -106,8 +106,8 @@ public class MoveCam : MonoBehaviour
 				smashForceCounter= 0;
 			}
 		}
-		// The camera position is saved only before the tutorial has been shown in state 5.
-		if (GameLogic.currentState == 5 && !GameLogic.tutorialShown) cameraPos = new Vector2(trn.localPosition.x, trn.localPosition.y);
+		// The camera position is saved in state 5 once the tutorial has been shown.
+		if (GameLogic.currentState == 5 && GameLogic.tutorialShown) cameraPos = new Vector2(trn.localPosition.x, trn.localPosition.y);
 	}
 	
 	public virtual void Main ()
