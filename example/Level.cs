@@ -88,7 +88,7 @@ public static class Level
 		Make("Portal White", null, typeof(Portal));
 		Make("Portal Black", null, typeof(Portal));
 		foreach (string side in new[] { "Up", "Down", "Left", "Right" })
-			Make(side + " Trampoline", null, typeof(Trampoline));
+			Make(side + " Trampoline", null, typeof(Trampoline), typeof(Collider2D));
 		Make("Block", null, typeof(Collider2D));
 	}
 

@@ -80,6 +80,16 @@ public abstract class GameTest
 		return GameObject.Find(path).GetComponent<T>();
 	}
 
+	protected static string Sprite(string path)
+	{
+		return Get<SpriteRenderer>(path).sprite?.name;
+	}
+
+	protected static bool Shown(string path)
+	{
+		return Get<SpriteRenderer>(path).enabled;
+	}
+
 	protected static T[] All<T>() where T : Component
 	{
 		return (T[])UnityEngine.Object.FindObjectsOfType(typeof(T));
