@@ -180,10 +180,10 @@ namespace UnityEngine
 				Remove(child.gameObject);
 		}
 
-		/// <summary>The started or waiting scripts of active objects, enabled ones only.</summary>
+		/// <summary>The enabled scripts of active objects.</summary>
 		static List<MonoBehaviour> Live()
 		{
-			return objects.Where(o => o.activeInHierarchy && !o.destroyed).SelectMany(o => o.components).OfType<MonoBehaviour>().Where(s => s.enabled).ToList();
+			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().Where(s => s.enabled).ToList();
 		}
 
 		internal static void Schedule(MonoBehaviour owner, float delay, string method, IEnumerator routine)

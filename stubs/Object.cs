@@ -131,10 +131,8 @@ namespace UnityEngine
 		internal void RunMain()
 		{
 			foreach (Component component in components)
-				if (component is Transform t)
-					t.children.ForEach(c => c.gameObject.RunMain());
-				else
-					Engine.Call(component, "Main");
+				Engine.Call(component, "Main");
+			transform.children.ForEach(c => c.gameObject.RunMain());
 		}
 	}
 
