@@ -49,8 +49,9 @@ namespace UnityEngine
 	/// <summary>
 	/// The host side, for the start and the tests: a frame is 1/60 s of real time and that times
 	/// Time.timeScale of game time. It starts what has not started, runs a FixedUpdate round and a
-	/// physics step for each 0.02 s gathered, then Update, then the Invokes and coroutines that are
-	/// due; last the destroyed objects go and a requested level loads.
+	/// physics step for each 0.02 s gathered, then Update, newest script first (the reverse of the
+	/// order they were made), then the Invokes and coroutines that are due; last the destroyed
+	/// objects go and a requested level loads.
 	/// </summary>
 	public static class Engine
 	{
@@ -132,7 +133,7 @@ namespace UnityEngine
 				foreach (Rigidbody2D body in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Rigidbody2D>().ToList())
 					body.Step(FixedStep);
 			}
-			foreach (MonoBehaviour script in Live().Where(s => s.started))
+			foreach (MonoBehaviour script in Live().Where(s => s.started).Reverse())
 				Call(script, "Update");
 			foreach (Waiting due in waiting.Where(w => w.frame < frameCount && w.due <= time + 1e-6).ToList())
 			{

@@ -10,6 +10,7 @@ public class TutorialTests : GameTest
 		ToTutorial();
 		Printed();
 		Tap("Left");
+		Engine.Run(0.25f);
 		Tap("Q");
 		Engine.Run(0.1f);
 		Assert.Equal(2, GameLogic.playersReady);
@@ -30,6 +31,7 @@ public class TutorialTests : GameTest
 		Assert.True(Shown("Ready Go"));
 		Engine.Run(1);
 		Assert.Equal(29, GameLogic.timeLeft);
+		Assert.True(GameObject.Find("Curtain").transform.position.y <= -5);
 		Assert.True(GameLogic.playerThreeAI && GameLogic.playerFourAI);
 	}
 
