@@ -130,7 +130,7 @@ namespace UnityEngine
 			{
 				foreach (MonoBehaviour script in Live().Where(s => s.started))
 					Call(script, "FixedUpdate");
-				foreach (Rigidbody2D body in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Rigidbody2D>().ToList())
+				foreach (Rigidbody2D body in Object.FindObjectsOfType(typeof(Rigidbody2D)))
 					body.Step(FixedStep);
 			}
 			foreach (MonoBehaviour script in Live().Where(s => s.started).Reverse())
