@@ -68,7 +68,7 @@ public class OldResults : MonoBehaviour
 	
 	public virtual void Ding ()
 	{
-		audio.PlayOneShot(sfxPoint, 0.5f);
+		if (GameLogic.optionSound) audio.PlayOneShot(sfxPoint, 0.5f);
 	}
 	
 	/// <summary>

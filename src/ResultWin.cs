@@ -104,7 +104,7 @@ public class ResultWin : MonoBehaviour {
 	public virtual void EnableSprite()
 	{
 		sr.renderer.enabled = true;
-		GetComponent<AudioSource>().PlayOneShot(sfxPoint, 0.5F);
+		if (GameLogic.optionSound) GetComponent<AudioSource>().PlayOneShot(sfxPoint, 0.5F);
 	}
 
 	public virtual void Main()
