@@ -53,11 +53,10 @@ public class Head : MonoBehaviour
 				destunning= true;
 			}
 		} else if (!RuntimeServices.EqualityOperator(objectName, parentName) && !(objectName == "stone_duck") && objectTag != "UI" && objectName != "Up Trampoline" && objectName != "Down Trampoline" && objectName != "Left Trampoline" && objectName != "Right Trampoline") {
-			float newY = 0;
 			Vector2 velocity= other.rigidbody2D.velocity;
 			// Zeroing the hitter's vertical speed first makes the upward push give the same bounce
 			// however fast it was falling.
-			velocity.y = newY;
+			velocity.y = 0;
 			other.rigidbody2D.velocity = velocity;
 			other.rigidbody2D.AddForce(Vector2.up*200);
 			// Knockouts fill the first free slot in order, and a duck already recorded in an

@@ -27,21 +27,18 @@ public class LevelIntroContainer : MonoBehaviour
 	public virtual void MoveToSight ()
 	{
 		// The moved flag makes sure the shift of -10 on x happens only once.
-		float newX= trn.localPosition.x-10;
 		Vector3 position= trn.localPosition;
-		position.x = newX;
+		position.x -= 10;
 		trn.localPosition = position;
 		// The panel is raised by 0.11 for each modifier line past the first, so 3 lines gives
 		// +0.22.
 		if (GameLogic.thisLevelModifierCount == 2) {
-			float newY= trn.localPosition.y+0.11f;
 			Vector3 shifted= trn.localPosition;
-			shifted.y = newY;
+			shifted.y += 0.11f;
 			trn.localPosition = shifted;
 		} else if (GameLogic.thisLevelModifierCount == 3) {
-			float newY= trn.localPosition.y+0.22f;
 			Vector3 shifted= trn.localPosition;
-			shifted.y = newY;
+			shifted.y += 0.22f;
 			trn.localPosition = shifted;
 		}
 		moved= true;

@@ -32,8 +32,7 @@ public class LevelIntroModifier : MonoBehaviour
 	{
 		// Each slot takes the first enabled modifier not yet in slot 0 or 1, so the order is
 		// bouncy, cluster, low gravity, blocks, wobbly.
-		int headCount= GameLogic.thisLevelModifierCount;
-		for(int i = 0; i < headCount; i++) {
+		for(int i = 0; i < GameLogic.thisLevelModifierCount; i++) {
 			if (GameLogic.modBouncy && mod[0] != 1 && mod[1] != 1) mod[i]= 1 ; else if (GameLogic.modClusterDuck && mod[0] != 2 && mod[1] != 2) mod[i]= 2 ; else if (GameLogic.modLowGravity && mod[0] != 3 && mod[1] != 3) mod[i]= 3 ; else if (GameLogic.modDuckBlocks && mod[0] != 4 && mod[1] != 4) mod[i]= 4 ; else if (GameLogic.modWobbly && mod[0] != 5 && mod[1] != 5) mod[i]= 5 ;
 		}
 	}

@@ -10,23 +10,20 @@ public class Link : MonoBehaviour
 	{
 		trn = transform;
 		// Every link starts offset by +10 on x, as the logo and curtains do.
-		float newX= trn.localPosition.x+10;
 		Vector3 position= trn.localPosition;
-		position.x = newX;
+		position.x += 10;
 		trn.localPosition = position;
 		if (trn.name != "Button AppStore TK2D") {
 			originY = trn.localPosition.y;
 			// Store buttons move opposite to the other links, so with a button position of 1 the
 			// others sit 2 higher and the store button sits 2 lower.
-			float newY= GameLogic.buttonPos*2+originY;
 			Vector3 shifted= trn.localPosition;
-			shifted.y = newY;
+			shifted.y = GameLogic.buttonPos*2+originY;
 			trn.localPosition = shifted;
 		} else {
 			originY = trn.localPosition.y;
-			float newY= GameLogic.buttonPos*-2+originY;
 			Vector3 shifted= trn.localPosition;
-			shifted.y = newY;
+			shifted.y = GameLogic.buttonPos*-2+originY;
 			trn.localPosition = shifted;
 		}
 	}
@@ -38,14 +35,12 @@ public class Link : MonoBehaviour
 	public virtual void FixedUpdate ()
 	{
 		if (trn.name != "Button AppStore TK2D") {
-			float newY= GameLogic.buttonPos*2+originY;
 			Vector3 shifted= trn.localPosition;
-			shifted.y = newY;
+			shifted.y = GameLogic.buttonPos*2+originY;
 			trn.localPosition = shifted;
 		} else {
-			float newY= GameLogic.buttonPos*-2+originY;
 			Vector3 shifted= trn.localPosition;
-			shifted.y = newY;
+			shifted.y = GameLogic.buttonPos*-2+originY;
 			trn.localPosition = shifted;
 		}
 	}

@@ -21,9 +21,8 @@ public class Logo : MonoBehaviour
 	{
 		trn = transform;
 		sr = (SpriteRenderer)GetComponent(typeof(SpriteRenderer));
-		float newX= trn.localPosition.x+10;
 		Vector3 position= trn.localPosition;
-		position.x = newX;
+		position.x += 10;
 		trn.localPosition = position;
 		// In state 0 the dev logo shows for 1.5 s, then blinks out for 0.5 s, and only then can
 		// the logo be clicked and the title tune start.
@@ -39,9 +38,8 @@ public class Logo : MonoBehaviour
 	{
 		// The y position always follows the shared logo position, so anything that moves the logo
 		// has to change that value.
-		float newY= GameLogic.logoPos;
 		Vector3 position= trn.localPosition;
-		position.y = newY;
+		position.y = GameLogic.logoPos;
 		trn.localPosition = position;
 	}
 	

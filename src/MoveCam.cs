@@ -43,25 +43,21 @@ public class MoveCam : MonoBehaviour
 			// The camera moves a fixed 0.0006 per frame toward the target, so it eases slowly and
 			// may jitter by one step around it.
 			if (!(targetX <= trn.localPosition.x)) {
-				float newX= trn.localPosition.x+camSpeed;
 				Vector3 position= trn.localPosition;
-				position.x = newX;
+				position.x += camSpeed;
 				trn.localPosition = position;
 			} else if (!(targetX >= trn.localPosition.x)) {
-				float newX= trn.localPosition.x-camSpeed;
 				Vector3 position= trn.localPosition;
-				position.x = newX;
+				position.x -= camSpeed;
 				trn.localPosition = position;
 			}
 			if (!(targetY <= trn.localPosition.y)) {
-				float newY= trn.localPosition.y+camSpeed;
 				Vector3 position= trn.localPosition;
-				position.y = newY;
+				position.y += camSpeed;
 				trn.localPosition = position;
 			} else if (!(targetY >= trn.localPosition.y)) {
-				float newY= trn.localPosition.y-camSpeed;
 				Vector3 position= trn.localPosition;
-				position.y = newY;
+				position.y -= camSpeed;
 				trn.localPosition = position;
 			}
 		}
@@ -75,9 +71,8 @@ public class MoveCam : MonoBehaviour
 		if (smashPhase == 1) {
 			if (!(smashForceCounter >= smashForce)) {
 				smashForceCounter+=smashSpeed;
-				float newY= trn.localPosition.y-smashSpeed;
 				Vector3 position= trn.localPosition;
-				position.y = newY;
+				position.y -= smashSpeed;
 				trn.localPosition = position;
 			} else {
 				smashPhase= 2;
@@ -86,9 +81,8 @@ public class MoveCam : MonoBehaviour
 		} else if (smashPhase == 2) {
 			if (!(smashForceCounter >= smashForce*2/3)) {
 				smashForceCounter+=smashSpeed;
-				float newY= trn.localPosition.y+smashSpeed;
 				Vector3 position= trn.localPosition;
-				position.y = newY;
+				position.y += smashSpeed;
 				trn.localPosition = position;
 			} else {
 				smashPhase= 3;
@@ -97,9 +91,8 @@ public class MoveCam : MonoBehaviour
 		} else if (smashPhase == 3) {
 			if (!(smashForceCounter >= smashForce/3)) {
 				smashForceCounter+=smashSpeed;
-				float newY= trn.localPosition.y-smashSpeed;
 				Vector3 position= trn.localPosition;
-				position.y = newY;
+				position.y -= smashSpeed;
 				trn.localPosition = position;
 			} else {
 				smashPhase= 0;

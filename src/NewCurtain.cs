@@ -17,9 +17,8 @@ public class NewCurtain : MonoBehaviour
 	{
 		trn = transform;
 		sr = (SpriteRenderer)GetComponent(typeof(SpriteRenderer));
-		float newX= trn.localPosition.x+10;
 		Vector3 position= trn.localPosition;
-		position.x = newX;
+		position.x += 10;
 		trn.localPosition = position;
 		originY = trn.localPosition.y;
 	}
@@ -33,9 +32,8 @@ public class NewCurtain : MonoBehaviour
 			// Opening slides the curtain down 0.3 per frame until it is 5 below its origin, then
 			// clears the flag.
 			if (!(trn.localPosition.y <= originY-5)) {
-				float newY= trn.localPosition.y-curtainSpeed;
 				Vector3 position= trn.localPosition;
-				position.y = newY;
+				position.y -= curtainSpeed;
 				trn.localPosition = position;
 			} else GameLogic.openCurtains= false ;
 		}
@@ -43,14 +41,12 @@ public class NewCurtain : MonoBehaviour
 			// Closing first jumps the curtain to 5 above its origin, then slides it down to the
 			// origin and marks the curtains ready.
 			if (!(trn.localPosition.y >= originY-4.99f)) {
-				float newY= originY+5;
 				Vector3 position= trn.localPosition;
-				position.y = newY;
+				position.y = originY+5;
 				trn.localPosition = position;
 			} else if (!(trn.localPosition.y <= originY)) {
-				float newY= trn.localPosition.y-curtainSpeed;
 				Vector3 position= trn.localPosition;
-				position.y = newY;
+				position.y -= curtainSpeed;
 				trn.localPosition = position;
 			} else GameLogic.curtainsReady= true ;
 		}

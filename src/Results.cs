@@ -33,9 +33,8 @@ public class Results : MonoBehaviour {
 	{
 		// The y position is rewritten every frame from resultPos, so resultPos alone drives the
 		// slide.
-		var targetY = resultPos;
 		var pos = trn.localPosition;
-		pos.y = targetY;
+		pos.y = resultPos;
 		trn.localPosition = pos;
 		if (GameLogic.showResults) {
 			// The flag is cleared in the same frame so Enter is scheduled only once. Enter starts

@@ -13,15 +13,13 @@ public class ScreenTouch : MonoBehaviour {
 	public virtual void Update()
 	{
 		if ((GameLogic.currentState == 1)) {
-			var targetX = 0;
 			var pos = transform.position;
-			pos.x = targetX;
+			pos.x = 0;
 			transform.position = pos;
 		}
 		else {
-			var targetX = -10;
 			var pos = transform.position;
-			pos.x = targetX;
+			pos.x = -10;
 			transform.position = pos;
 		}
 	}

@@ -41,15 +41,13 @@ public class SelfDestructTimer : MonoBehaviour {
 		// Matches the parent's flip so the two scales cancel. With the parent at -1 the digit
 		// still reads normally.
 		if ((trn.parent.localScale.x == -1)) {
-			var scaleX = -1;
 			var scale = trn.localScale;
-			scale.x = scaleX;
+			scale.x = -1;
 			trn.localScale = scale;
 		}
 		else {
-			var scaleX = 1;
 			var scale = trn.localScale;
-			scale.x = scaleX;
+			scale.x = 1;
 			trn.localScale = scale;
 		}
 		// The digit shown is one below timeLeft: 10 shows nine and 1 shows zero.

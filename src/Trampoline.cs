@@ -38,9 +38,8 @@ public class Trampoline : MonoBehaviour {
 		if ((other.name != "Block")) {
 			// Vertical speed is zeroed first so the bounce does not depend on fall speed. Side
 			// trampolines zero y as well.
-			var stopY = 0;
 			var velocity = other.rigidbody2D.velocity;
-			velocity.y = stopY;
+			velocity.y = 0;
 			other.rigidbody2D.velocity = velocity;
 			// The push direction comes only from the object's name.
 			if ((trn.name == "Up Trampoline")) other.rigidbody2D.AddForce(Vector2.up * 600);

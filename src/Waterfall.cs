@@ -11,9 +11,8 @@ public class Waterfall : MonoBehaviour {
 	{
 		// Below -2.8 it jumps up 5.6, one loop height. For example, -2.9 becomes 2.7.
 		if (!(transform.position.y >= -2.8f)) {
-			var wrappedY = transform.position.y + 5.6f;
 			var pos = transform.position;
-			pos.y = wrappedY;
+			pos.y += 5.6f;
 			transform.position = pos;
 		}
 	}
