@@ -42,20 +42,20 @@ public class MoveCam : MonoBehaviour
 		if (!GameLogic.freeze && GameLogic.tutorialShown) {
 			// The camera moves a fixed 0.0006 per frame toward the target, so it eases slowly and
 			// may jitter by one step around it.
-			if (!(targetX <= trn.localPosition.x)) {
+			if (targetX > trn.localPosition.x) {
 				Vector3 position= trn.localPosition;
 				position.x += camSpeed;
 				trn.localPosition = position;
-			} else if (!(targetX >= trn.localPosition.x)) {
+			} else if (targetX < trn.localPosition.x) {
 				Vector3 position= trn.localPosition;
 				position.x -= camSpeed;
 				trn.localPosition = position;
 			}
-			if (!(targetY <= trn.localPosition.y)) {
+			if (targetY > trn.localPosition.y) {
 				Vector3 position= trn.localPosition;
 				position.y += camSpeed;
 				trn.localPosition = position;
-			} else if (!(targetY >= trn.localPosition.y)) {
+			} else if (targetY < trn.localPosition.y) {
 				Vector3 position= trn.localPosition;
 				position.y -= camSpeed;
 				trn.localPosition = position;
@@ -69,7 +69,7 @@ public class MoveCam : MonoBehaviour
 		// The shake moves down 0.05, back up about 2/3 of that, then down about 1/3, in steps of
 		// 0.015, leaving a net drop of about one step.
 		if (smashPhase == 1) {
-			if (!(smashForceCounter >= smashForce)) {
+			if (smashForceCounter < smashForce) {
 				smashForceCounter+=smashSpeed;
 				Vector3 position= trn.localPosition;
 				position.y -= smashSpeed;
@@ -79,7 +79,7 @@ public class MoveCam : MonoBehaviour
 				smashForceCounter= 0;
 			}
 		} else if (smashPhase == 2) {
-			if (!(smashForceCounter >= smashForce*2/3)) {
+			if (smashForceCounter < smashForce*2/3) {
 				smashForceCounter+=smashSpeed;
 				Vector3 position= trn.localPosition;
 				position.y += smashSpeed;
@@ -89,7 +89,7 @@ public class MoveCam : MonoBehaviour
 				smashForceCounter= 0;
 			}
 		} else if (smashPhase == 3) {
-			if (!(smashForceCounter >= smashForce/3)) {
+			if (smashForceCounter < smashForce/3) {
 				smashForceCounter+=smashSpeed;
 				Vector3 position= trn.localPosition;
 				position.y -= smashSpeed;

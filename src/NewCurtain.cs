@@ -31,7 +31,7 @@ public class NewCurtain : MonoBehaviour
 		if (GameLogic.openCurtains) {
 			// Opening slides the curtain down 0.3 per frame until it is 5 below its origin, then
 			// clears the flag.
-			if (!(trn.localPosition.y <= originY-5)) {
+			if (trn.localPosition.y > originY-5) {
 				Vector3 position= trn.localPosition;
 				position.y -= curtainSpeed;
 				trn.localPosition = position;
@@ -40,11 +40,11 @@ public class NewCurtain : MonoBehaviour
 		if (GameLogic.closeCurtains) {
 			// Closing first jumps the curtain to 5 above its origin, then slides it down to the
 			// origin and marks the curtains ready.
-			if (!(trn.localPosition.y >= originY-4.99f)) {
+			if (trn.localPosition.y < originY-4.99f) {
 				Vector3 position= trn.localPosition;
 				position.y = originY+5;
 				trn.localPosition = position;
-			} else if (!(trn.localPosition.y <= originY)) {
+			} else if (trn.localPosition.y > originY) {
 				Vector3 position= trn.localPosition;
 				position.y -= curtainSpeed;
 				trn.localPosition = position;

@@ -23,7 +23,7 @@ public class OldResults : MonoBehaviour
 	public virtual void Update ()
 	{
 		if (resultEnter) {
-			if (!(resultPos >= 0)) {
+			if (resultPos < 0) {
 				resultPos+=0.2f;
 			} else {
 				// The three points are added 0.25 s apart once the panel is in place.
@@ -34,7 +34,7 @@ public class OldResults : MonoBehaviour
 			}
 		}
 		if (resultExit) {
-			if (!(resultPos >= 3f)) {
+			if (resultPos < 3f) {
 				resultPos+=0.2f;
 			} else {
 				resultExit= false;

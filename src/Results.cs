@@ -24,7 +24,7 @@ public class Results : MonoBehaviour {
 
 	public virtual void Enter()
 	{
-		if ((GameLogic.currentState == 5)) {
+		if (GameLogic.currentState == 5) {
 			resultEnter = true;
 		}
 	}
@@ -46,7 +46,7 @@ public class Results : MonoBehaviour {
 		if (resultEnter) {
 			// It moves 0.2 per frame, so from 4 it takes about 20 frames to reach 0. Float steps
 			// may leave it just below zero.
-			if ((resultPos > 0)) {
+			if (resultPos > 0) {
 				resultPos -= 0.2F;
 			}
 			else {
@@ -61,7 +61,7 @@ public class Results : MonoBehaviour {
 		}
 		if (GameLogic.resultsProceed) {
 			// Nobody filled ten slots, so the curtains close once, guarded by resultExit.
-			if ((ultimateWinner == 0)) {
+			if (ultimateWinner == 0) {
 				if (!resultExit) {
 					GameLogic.closeCurtains = true;
 					resultExit = true;
@@ -106,7 +106,7 @@ public class Results : MonoBehaviour {
 		// ding plays.
 		var pointsLeft = 1;
 		// A killer number outside 1 to 4 gets no point.
-		if ((GameLogic.firstKiller == 1)) {
+		if (GameLogic.firstKiller == 1) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerOneKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerOneKills[i] = GameLogic.firstKilled;
@@ -119,7 +119,7 @@ public class Results : MonoBehaviour {
 				}
 			}
 		}
-		else if ((GameLogic.firstKiller == 2)) {
+		else if (GameLogic.firstKiller == 2) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerTwoKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerTwoKills[i] = GameLogic.firstKilled;
@@ -130,7 +130,7 @@ public class Results : MonoBehaviour {
 				}
 			}
 		}
-		else if ((GameLogic.firstKiller == 3)) {
+		else if (GameLogic.firstKiller == 3) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerThreeKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerThreeKills[i] = GameLogic.firstKilled;
@@ -141,7 +141,7 @@ public class Results : MonoBehaviour {
 				}
 			}
 		}
-		else if ((GameLogic.firstKiller == 4)) {
+		else if (GameLogic.firstKiller == 4) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerFourKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerFourKills[i] = GameLogic.firstKilled;
@@ -157,7 +157,7 @@ public class Results : MonoBehaviour {
 	public virtual void AddSecondPoint()
 	{
 		var pointsLeft = 1;
-		if ((GameLogic.secondKiller == 1)) {
+		if (GameLogic.secondKiller == 1) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerOneKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerOneKills[i] = GameLogic.secondKilled;
@@ -169,7 +169,7 @@ public class Results : MonoBehaviour {
 				}
 			}
 		}
-		else if ((GameLogic.secondKiller == 2)) {
+		else if (GameLogic.secondKiller == 2) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerTwoKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerTwoKills[i] = GameLogic.secondKilled;
@@ -180,7 +180,7 @@ public class Results : MonoBehaviour {
 				}
 			}
 		}
-		else if ((GameLogic.secondKiller == 3)) {
+		else if (GameLogic.secondKiller == 3) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerThreeKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerThreeKills[i] = GameLogic.secondKilled;
@@ -191,7 +191,7 @@ public class Results : MonoBehaviour {
 				}
 			}
 		}
-		else if ((GameLogic.secondKiller == 4)) {
+		else if (GameLogic.secondKiller == 4) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerFourKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerFourKills[i] = GameLogic.secondKilled;
@@ -207,7 +207,7 @@ public class Results : MonoBehaviour {
 	public virtual void AddThirdPoint()
 	{
 		var pointsLeft = 1;
-		if ((GameLogic.thirdKiller == 1)) {
+		if (GameLogic.thirdKiller == 1) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerOneKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerOneKills[i] = GameLogic.thirdKilled;
@@ -218,7 +218,7 @@ public class Results : MonoBehaviour {
 				}
 			}
 		}
-		else if ((GameLogic.thirdKiller == 2)) {
+		else if (GameLogic.thirdKiller == 2) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerTwoKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerTwoKills[i] = GameLogic.thirdKilled;
@@ -229,7 +229,7 @@ public class Results : MonoBehaviour {
 				}
 			}
 		}
-		else if ((GameLogic.thirdKiller == 3)) {
+		else if (GameLogic.thirdKiller == 3) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerThreeKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerThreeKills[i] = GameLogic.thirdKilled;
@@ -240,7 +240,7 @@ public class Results : MonoBehaviour {
 				}
 			}
 		}
-		else if ((GameLogic.thirdKiller == 4)) {
+		else if (GameLogic.thirdKiller == 4) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerFourKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerFourKills[i] = GameLogic.thirdKilled;
@@ -256,7 +256,7 @@ public class Results : MonoBehaviour {
 	public virtual void AddFourthPoint()
 	{
 		var pointsLeft = 1;
-		if ((GameLogic.fourthKiller == 1)) {
+		if (GameLogic.fourthKiller == 1) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerOneKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerOneKills[i] = GameLogic.fourthKilled;
@@ -267,7 +267,7 @@ public class Results : MonoBehaviour {
 				}
 			}
 		}
-		else if ((GameLogic.fourthKiller == 2)) {
+		else if (GameLogic.fourthKiller == 2) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerTwoKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerTwoKills[i] = GameLogic.fourthKilled;
@@ -278,7 +278,7 @@ public class Results : MonoBehaviour {
 				}
 			}
 		}
-		else if ((GameLogic.fourthKiller == 3)) {
+		else if (GameLogic.fourthKiller == 3) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerThreeKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerThreeKills[i] = GameLogic.fourthKilled;
@@ -289,7 +289,7 @@ public class Results : MonoBehaviour {
 				}
 			}
 		}
-		else if ((GameLogic.fourthKiller == 4)) {
+		else if (GameLogic.fourthKiller == 4) {
 			for (var i = 0; i < 10; i++) {
 				if (GameLogic.playerFourKills[i] < 1 && pointsLeft > 0) {
 					GameLogic.playerFourKills[i] = GameLogic.fourthKilled;
@@ -302,7 +302,7 @@ public class Results : MonoBehaviour {
 		}
 		// This is decided after all four points, so a finish by any killer counts. A winner leads
 		// to Rematch after 1.25 s, otherwise End runs after 0.25 s.
-		if ((ultimateWinner > 0)) {
+		if (ultimateWinner > 0) {
 			GameLogic.winner = ultimateWinner;
 			Invoke("Rematch", 1.25F);
 		}

@@ -12,7 +12,7 @@ public class ScreenTouch : MonoBehaviour {
 	/// </summary>
 	public virtual void Update()
 	{
-		if ((GameLogic.currentState == 1)) {
+		if (GameLogic.currentState == 1) {
 			var pos = transform.position;
 			pos.x = 0;
 			transform.position = pos;
@@ -27,7 +27,7 @@ public class ScreenTouch : MonoBehaviour {
 	public virtual void OnMouseUp()
 	{
 		// A tap only advances state 1 to state 2.
-		if ((GameLogic.currentState == 1)) GameLogic.currentState = 2;
+		if (GameLogic.currentState == 1) GameLogic.currentState = 2;
 	}
 
 	public virtual void Main()

@@ -40,7 +40,7 @@ public class SelfDestructTimer : MonoBehaviour {
 	{
 		// Matches the parent's flip so the two scales cancel. With the parent at -1 the digit
 		// still reads normally.
-		if ((trn.parent.localScale.x == -1)) {
+		if (trn.parent.localScale.x == -1) {
 			var scale = trn.localScale;
 			scale.x = -1;
 			trn.localScale = scale;
@@ -51,7 +51,7 @@ public class SelfDestructTimer : MonoBehaviour {
 			trn.localScale = scale;
 		}
 		// The digit shown is one below timeLeft: 10 shows nine and 1 shows zero.
-		if ((GameLogic.timeLeft == 10)) {
+		if (GameLogic.timeLeft == 10) {
 			// If a timeLeft value is skipped, currentNo stops there and later digits never show.
 			if (currentNo == 10) {
 				sr.renderer.enabled = true;
@@ -60,63 +60,63 @@ public class SelfDestructTimer : MonoBehaviour {
 				currentNo--;
 			}
 		}
-		else if ((GameLogic.timeLeft == 9)) {
+		else if (GameLogic.timeLeft == 9) {
 			if (currentNo == 9) {
 				sr.sprite = eight;
 				GetComponent<AudioSource>().PlayOneShot(tick, tickVolume);
 				currentNo--;
 			}
 		}
-		else if ((GameLogic.timeLeft == 8)) {
+		else if (GameLogic.timeLeft == 8) {
 			if (currentNo == 8) {
 				sr.sprite = seven;
 				GetComponent<AudioSource>().PlayOneShot(tick, tickVolume);
 				currentNo--;
 			}
 		}
-		else if ((GameLogic.timeLeft == 7)) {
+		else if (GameLogic.timeLeft == 7) {
 			if (currentNo == 7) {
 				sr.sprite = six;
 				GetComponent<AudioSource>().PlayOneShot(tick, tickVolume);
 				currentNo--;
 			}
 		}
-		else if ((GameLogic.timeLeft == 6)) {
+		else if (GameLogic.timeLeft == 6) {
 			if (currentNo == 6) {
 				sr.sprite = five;
 				GetComponent<AudioSource>().PlayOneShot(tick, tickVolume);
 				currentNo--;
 			}
 		}
-		else if ((GameLogic.timeLeft == 5)) {
+		else if (GameLogic.timeLeft == 5) {
 			if (currentNo == 5) {
 				sr.sprite = four;
 				GetComponent<AudioSource>().PlayOneShot(tick, tickVolume);
 				currentNo--;
 			}
 		}
-		else if ((GameLogic.timeLeft == 4)) {
+		else if (GameLogic.timeLeft == 4) {
 			if (currentNo == 4) {
 				sr.sprite = three;
 				GetComponent<AudioSource>().PlayOneShot(tick, tickVolume);
 				currentNo--;
 			}
 		}
-		else if ((GameLogic.timeLeft == 3)) {
+		else if (GameLogic.timeLeft == 3) {
 			if (currentNo == 3) {
 				sr.sprite = two;
 				GetComponent<AudioSource>().PlayOneShot(tick, tickVolume);
 				currentNo--;
 			}
 		}
-		else if ((GameLogic.timeLeft == 2)) {
+		else if (GameLogic.timeLeft == 2) {
 			if (currentNo == 2) {
 				sr.sprite = one;
 				GetComponent<AudioSource>().PlayOneShot(tick, tickVolume);
 				currentNo--;
 			}
 		}
-		else if ((GameLogic.timeLeft == 1)) {
+		else if (GameLogic.timeLeft == 1) {
 			if (currentNo == 1) {
 				sr.sprite = zero;
 				GetComponent<AudioSource>().PlayOneShot(tick, tickVolume);

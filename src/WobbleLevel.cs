@@ -18,13 +18,13 @@ public class WobbleLevel : MonoBehaviour {
 
 	public virtual void FixedUpdate()
 	{
-		if ((GameLogic.modWobbly)) {
+		if (GameLogic.modWobbly) {
 			// The step shrinks as the angle grows: 0.02*2=0.04 at the centre and 0.02*0.5=0.01 at
 			// 1.5, so the motion eases at the ends.
 			if (wobbleRight) wobbleAngle += wobbleSpeed * (2 - Mathf.Abs(wobbleAngle));
 			else wobbleAngle -= wobbleSpeed * (2 - Mathf.Abs(wobbleAngle));
-			if (!(wobbleAngle <= wobbleAngleMax)) wobbleRight = false;
-			else if (!(wobbleAngle >= -wobbleAngleMax)) wobbleRight = true;
+			if (wobbleAngle > wobbleAngleMax) wobbleRight = false;
+			else if (wobbleAngle < -wobbleAngleMax) wobbleRight = true;
 			// The angle keeps advancing while frozen. Only the rotation is held.
 			if (!GameLogic.freeze) trn.rotation = Quaternion.Euler(new Vector3(0, 0, wobbleAngle));
 		}
