@@ -46,11 +46,11 @@ public class OldResults : MonoBehaviour
 		if (proceed) {
 			if (ultimateWinner == 0) {
 			} else {
-				for(int ds = 0; ds < 10; ds++) {
-					GameLogic.playerOneKills[ds] = 0;
-					GameLogic.playerTwoKills[ds] = 0;
-					GameLogic.playerThreeKills[ds] = 0;
-					GameLogic.playerFourKills[ds] = 0;
+				for(int i = 0; i < 10; i++) {
+					GameLogic.playerOneKills[i] = 0;
+					GameLogic.playerTwoKills[i] = 0;
+					GameLogic.playerThreeKills[i] = 0;
+					GameLogic.playerFourKills[i] = 0;
 				}
 				GameLogic.playerOneAI= true;
 				GameLogic.playerTwoAI= true;
