@@ -23,10 +23,6 @@ public class MoveCam : MonoBehaviour
 		camSpeed = 0.0006f;
 	}
 	
-	static MoveCam ()
-	{
-	}
-	
 	public virtual void Start ()
 	{
 		trn = transform;
