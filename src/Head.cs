@@ -52,7 +52,7 @@ public class Head : MonoBehaviour
 				Invoke ("Destun", 0.25f);
 				destunning= true;
 			}
-		} else if (!RuntimeServices.EqualityOperator(objectName, parentName) && !(objectName == "stone_duck") && objectTag != "UI" && objectName != "Up Trampoline" && objectName != "Down Trampoline" && objectName != "Left Trampoline" && objectName != "Right Trampoline") {
+		} else if (!RuntimeServices.EqualityOperator(objectName, parentName) && objectName != "stone_duck" && objectTag != "UI" && objectName != "Up Trampoline" && objectName != "Down Trampoline" && objectName != "Left Trampoline" && objectName != "Right Trampoline") {
 			Vector2 velocity= other.rigidbody2D.velocity;
 			// Zeroing the hitter's vertical speed first makes the upward push give the same bounce
 			// however fast it was falling.

@@ -44,8 +44,7 @@ public class OldResults : MonoBehaviour
 		// When a player has won, the kill tallies are cleared and all four players are set back to
 		// AI; the position is reset every frame while proceeding.
 		if (proceed) {
-			if (ultimateWinner == 0) {
-			} else {
+			if (ultimateWinner != 0) {
 				for(int i = 0; i < 10; i++) {
 					GameLogic.playerOneKills[i] = 0;
 					GameLogic.playerTwoKills[i] = 0;
